@@ -1,0 +1,11 @@
+namespace DevExpress.XtraReports.UI {
+	public enum MultiColumnMode {
+		/// <summary>
+		/// None turns multicolumn layout off; the other two choose whether column count or column
+		/// width is set.
+		/// </summary>
+		None,
+		UseColumnCount,
+		UseColumnWidth
+	}
+}
