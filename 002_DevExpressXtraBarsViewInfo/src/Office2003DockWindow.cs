@@ -1,4 +1,3 @@
-using DevExpress.Utils.Paint;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Objects;
 using DevExpress.XtraBars.Controls;

@@ -1,0 +1,4 @@
+namespace DevExpress.Data {
+	public interface IDataDictionary {
+	}
+}
