@@ -5,4 +5,6 @@ namespace DevExpress.XtraReports.Serialization {
 	/// Signature of serializer events carrying XRSerializerEventArgs.
 	/// </summary>
 	public delegate void XRSerializerEventHandler(object sender, XRSerializerEventArgs e);
+	public class XRSerializerEventArgs : System.EventArgs {
+	}
 }

@@ -3,4 +3,6 @@ namespace DevExpress.XtraReports.UI {
 	/// Signature of handlers that receive a ChangeEventArgs.
 	/// </summary>
 	public delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
+	public class ChangeEventArgs : System.EventArgs {
+	}
 }

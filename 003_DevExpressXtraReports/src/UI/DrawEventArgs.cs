@@ -5,4 +5,6 @@ namespace DevExpress.XtraReports.UI {
 	/// Signature of draw event handlers.
 	/// </summary>
 	public delegate void DrawEventHandler(object sender, DrawEventArgs e);
+	public class DrawEventArgs : System.EventArgs {
+	}
 }

@@ -4,4 +4,6 @@ namespace DevExpress.XtraReports.UI {
 	/// Signature of handlers for HTML events.
 	/// </summary>
 	public delegate void HtmlEventHandler(object sender, HtmlEventArgs e);
+	public class HtmlEventArgs : System.EventArgs {
+	}
 }

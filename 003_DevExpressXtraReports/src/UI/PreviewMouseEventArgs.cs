@@ -4,4 +4,6 @@ namespace DevExpress.XtraReports.UI {
 	/// Signature of preview mouse events.
 	/// </summary>
 	public delegate void PreviewMouseEventHandler(object sender, PreviewMouseEventArgs e);
+	public class PreviewMouseEventArgs : System.EventArgs {
+	}
 }

@@ -4,4 +4,6 @@ namespace DevExpress.XtraReports.UI {
 	/// Signature of print on page events.
 	/// </summary>
 	public delegate void PrintOnPageEventHandler(object sender, PrintOnPageEventArgs e);
+	public class PrintOnPageEventArgs : System.EventArgs {
+	}
 }

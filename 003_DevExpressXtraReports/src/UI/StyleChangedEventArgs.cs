@@ -3,4 +3,6 @@ namespace DevExpress.XtraReports.UI {
 	/// Internal; handlers receive StyleChangedEventArgs.
 	/// </summary>
 	internal delegate void StyleChangedEventHandler(object sender, StyleChangedEventArgs e);
+	internal class StyleChangedEventArgs : System.EventArgs {
+	}
 }

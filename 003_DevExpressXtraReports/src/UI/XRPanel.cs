@@ -10,16 +10,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using DevExpress.XtraReports;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.Serialization;
 using DevExpress.Utils;
-using DevExpress.Data.ExpressionEditor;
-using DevExpress.XtraPrinting.Export.Text;
-using DevExpress.XtraPrinting.Export.Rtf;
 using DevExpress.XtraPrinting.Export.Web;
 
 namespace DevExpress.XtraReports.UI {

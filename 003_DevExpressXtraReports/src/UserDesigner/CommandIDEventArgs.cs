@@ -4,4 +4,6 @@ namespace DevExpress.XtraReports.UserDesigner {
 	/// Internal handler that receives a command identifier.
 	/// </summary>
 	internal delegate void CommandIDEventHandler(object sender, CommandIDEventArgs e);
+	public class CommandIDEventArgs : System.EventArgs {
+	}
 }

@@ -6,4 +6,6 @@ namespace DevExpress.XtraReports.Native.Printing {
 	/// Signature of handlers that receive a ReportEventArgs.
 	/// </summary>
 	public delegate void ReportEventHandler(object sender, ReportEventArgs e);
+	public class ReportEventArgs : System.EventArgs {
+	}
 }

@@ -4,4 +4,6 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 	/// Signature of button click handlers.
 	/// </summary>
 	public delegate void ButtonClickEventHandler(object sender, ButtonClickEventArgs e);
+	public class ButtonClickEventArgs : System.EventArgs {
+	}
 }

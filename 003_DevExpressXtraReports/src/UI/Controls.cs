@@ -1,0 +1,126 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.Native;
+using DevExpress.XtraReports.UI.BarCode;
+
+namespace DevExpress.XtraReports.UI {
+	public class XRLabel : XRControl {
+		public XRLabel() {
+			CanGrow = true;
+		}
+		protected override XRControlScripts CreateScripts() {
+			return new XRLabelScripts(this);
+		}
+	}
+	/// <summary>
+	/// A barcode of its text in the symbology that SymbologyId selects.
+	/// </summary>
+	public class XRBarCode : XRControl {
+		float module = 2f;
+		bool showText = true;
+		TextAlignment alignment = TextAlignment.BottomCenter;
+		XRBarCodeOrientation orientation;
+		BarCodeGenerator symbology = new BarCodeGenerator(XRBarCodeSymbology.Code128);
+
+		public XRBarCode() {
+			Width = 250f;
+			Height = 75f;
+			Padding = 10;
+		}
+		/// <summary>
+		/// The width of the narrowest bar, in the control's Dpi.
+		/// </summary>
+		public float Module { get { return module; } set { module = value; } }
+		public bool ShowText { get { return showText; } set { showText = value; } }
+		public TextAlignment Alignment { get { return alignment; } set { alignment = value; } }
+		public XRBarCodeOrientation Orientation { get { return orientation; } set { orientation = value; } }
+		[Browsable(false)]
+		public BarCodeGenerator Symbology { get { return symbology; } set { symbology = value; } }
+		public XRBarCodeSymbology SymbologyId {
+			get { return symbology.SymbologyId; }
+			set {
+				if(value != symbology.SymbologyId)
+					symbology = new BarCodeGenerator(value);
+			}
+		}
+		protected internal override void SyncDpi(float fromDpi, float toDpi) {
+			base.SyncDpi(fromDpi, toDpi);
+			module = GraphicsUnitConverter.Convert(module, fromDpi, toDpi);
+		}
+		protected override ControlViewData CreateViewData(ControlViewData[] childrenData) {
+			return new XRBarCodeViewData(this);
+		}
+	}
+	/// <summary>
+	/// A chart. There is no chart engine in the project: Image renders a bitmap of the control's
+	/// size in its back colour in place of the chart.
+	/// </summary>
+	public class XRChart : XRControl {
+		[Browsable(false)]
+		public Image Image {
+			get {
+				Bitmap bitmap = new Bitmap(PixelSize(Width), PixelSize(Height));
+				using(Graphics graphics = Graphics.FromImage(bitmap))
+					graphics.Clear(BackColor);
+				return bitmap;
+			}
+		}
+		int PixelSize(float value) {
+			return System.Math.Max(1, (int)GraphicsUnitConverter.Convert(value, Dpi, 96f));
+		}
+		protected override ControlViewData CreateViewData(ControlViewData[] childrenData) {
+			return new ChartViewData(this);
+		}
+	}
+	public class Subreport : XRControl {
+		XtraReport reportSource;
+
+		public XtraReport ReportSource { get { return reportSource; } set { reportSource = value; } }
+		protected override ControlViewData CreateViewData(ControlViewData[] childrenData) {
+			return new SubReportViewData(this);
+		}
+	}
+	public class XRCheckBox : XRControl {
+		CheckState checkState;
+
+		[Bindable(true)]
+		public CheckState CheckState { get { return checkState; } set { checkState = value; } }
+		public bool Checked {
+			get { return checkState != CheckState.Unchecked; }
+			set { checkState = value ? CheckState.Checked : CheckState.Unchecked; }
+		}
+	}
+	public class XRPictureBox : XRControl {
+		Image image;
+		string imageUrl = string.Empty;
+		ImageSizeMode sizing;
+
+		[Bindable(true)]
+		public Image Image { get { return image; } set { image = value; } }
+		[Bindable(true)]
+		public string ImageUrl { get { return imageUrl; } set { imageUrl = value; } }
+		public ImageSizeMode Sizing { get { return sizing; } set { sizing = value; } }
+	}
+	public class XRRichTextBox : XRControl {
+		string rtf = string.Empty;
+
+		[Bindable(true)]
+		public string Rtf { get { return rtf; } set { rtf = value; } }
+	}
+	public class XRZipCode : XRControl {
+		int segmentWidth = 4;
+
+		public int SegmentWidth { get { return segmentWidth; } set { segmentWidth = value; } }
+	}
+	public class XRPageInfo : XRControl {
+		PageInfo pageInfo = PageInfo.NumberOfTotal;
+		int startPageNumber = 1;
+		string format = string.Empty;
+
+		public PageInfo PageInfo { get { return pageInfo; } set { pageInfo = value; } }
+		public int StartPageNumber { get { return startPageNumber; } set { startPageNumber = value; } }
+		public string Format { get { return format; } set { format = value; } }
+	}
+}
