@@ -53,7 +53,8 @@ namespace DevExpress.XtraPrinting {
 			return value * toDpi / fromDpi;
 		}
 		/// <summary>
-		/// Units a page may be drawn in, as dots per inch (a pixel is taken at 96 dpi).
+		/// Units a page may be drawn in, as dots per inch (a pixel, or a display unit of a screen or
+		/// bitmap, is taken at 96 dpi).
 		/// </summary>
 		public static float GetDpi(GraphicsUnit unit) {
 			switch(unit) {
@@ -61,7 +62,6 @@ namespace DevExpress.XtraPrinting {
 				case GraphicsUnit.Point: return 72f;
 				case GraphicsUnit.Millimeter: return 25.4f;
 				case GraphicsUnit.Document: return 300f;
-				case GraphicsUnit.Display: return 100f;
 				default: return 96f;
 			}
 		}

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Native;
-using DevExpress.XtraReports.UI.BarCode;
 
 namespace DevExpress.XtraReports.UI {
 	public class XRLabel : XRControl {
@@ -12,45 +11,6 @@ namespace DevExpress.XtraReports.UI {
 		}
 		protected override XRControlScripts CreateScripts() {
 			return new XRLabelScripts(this);
-		}
-	}
-	/// <summary>
-	/// A barcode of its text in the symbology that SymbologyId selects.
-	/// </summary>
-	public class XRBarCode : XRControl {
-		float module = 2f;
-		bool showText = true;
-		TextAlignment alignment = TextAlignment.BottomCenter;
-		XRBarCodeOrientation orientation;
-		BarCodeGenerator symbology = new BarCodeGenerator(XRBarCodeSymbology.Code128);
-
-		public XRBarCode() {
-			Width = 250f;
-			Height = 75f;
-			Padding = 10;
-		}
-		/// <summary>
-		/// The width of the narrowest bar, in the control's Dpi.
-		/// </summary>
-		public float Module { get { return module; } set { module = value; } }
-		public bool ShowText { get { return showText; } set { showText = value; } }
-		public TextAlignment Alignment { get { return alignment; } set { alignment = value; } }
-		public XRBarCodeOrientation Orientation { get { return orientation; } set { orientation = value; } }
-		[Browsable(false)]
-		public BarCodeGenerator Symbology { get { return symbology; } set { symbology = value; } }
-		public XRBarCodeSymbology SymbologyId {
-			get { return symbology.SymbologyId; }
-			set {
-				if(value != symbology.SymbologyId)
-					symbology = new BarCodeGenerator(value);
-			}
-		}
-		protected internal override void SyncDpi(float fromDpi, float toDpi) {
-			base.SyncDpi(fromDpi, toDpi);
-			module = GraphicsUnitConverter.Convert(module, fromDpi, toDpi);
-		}
-		protected override ControlViewData CreateViewData(ControlViewData[] childrenData) {
-			return new XRBarCodeViewData(this);
 		}
 	}
 	/// <summary>
