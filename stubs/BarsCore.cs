@@ -25,3 +25,13 @@ namespace DevExpress.XtraBars.Objects {
 	public class BarDockWindow : Control {
 	}
 }
+namespace DevExpress.XtraBars {
+	/// <summary>
+	/// The look of a control, inherited from its parent's look when it has one.
+	/// </summary>
+	public class UserLookAndFeel {
+		UserLookAndFeel parentLookAndFeel;
+
+		public UserLookAndFeel ParentLookAndFeel { get { return parentLookAndFeel; } set { parentLookAndFeel = value; } }
+	}
+}

@@ -1,3 +1,4 @@
+using DevExpress.XtraReports.Design;
 using System.Collections;
 using System.ComponentModel;
 
@@ -5,6 +6,7 @@ namespace DevExpress.XtraReports.UI {
 	/// <summary>
 	/// A horizontal strip of a report that holds controls.
 	/// </summary>
+	[Designer(typeof(BandDesigner))]
 	public abstract class Band : XRControl {
 		bool keepTogether;
 
@@ -34,6 +36,7 @@ namespace DevExpress.XtraReports.UI {
 	public class ReportHeaderBand : Band {
 		public override BandKind BandKind { get { return BandKind.ReportHeader; } }
 	}
+	[Designer(typeof(ReportFooterBandDesigner))]
 	public class ReportFooterBand : Band {
 		bool printAtBottom;
 
@@ -45,6 +48,7 @@ namespace DevExpress.XtraReports.UI {
 
 		public bool RepeatEveryPage { get { return repeatEveryPage; } set { repeatEveryPage = value; } }
 	}
+	[Designer(typeof(GroupHeaderBandDesigner))]
 	public class GroupHeaderBand : GroupBand {
 		GroupUnion groupUnion;
 		GroupFieldCollection groupFields = new GroupFieldCollection();
@@ -56,12 +60,14 @@ namespace DevExpress.XtraReports.UI {
 		public GroupFieldCollection GroupFields { get { return groupFields; } }
 		public int Level { get { return level; } set { level = value; } }
 	}
+	[Designer(typeof(GroupFooterBandDesigner))]
 	public class GroupFooterBand : GroupBand {
 		bool printAtBottom;
 
 		public override BandKind BandKind { get { return BandKind.GroupFooter; } }
 		public bool PrintAtBottom { get { return printAtBottom; } set { printAtBottom = value; } }
 	}
+	[Designer(typeof(DetailBandDesigner))]
 	public class DetailBand : Band {
 		GroupFieldCollection sortFields = new GroupFieldCollection();
 		MultiColumn multiColumn = new MultiColumn();
@@ -75,12 +81,14 @@ namespace DevExpress.XtraReports.UI {
 	/// <summary>
 	/// A report nested in its parent's bands, printing its own data.
 	/// </summary>
+	[Designer(typeof(DetailReportBandDesigner))]
 	public class DetailReportBand : XtraReportBase {
 		public override BandKind BandKind { get { return BandKind.DetailReport; } }
 	}
 	public class BandCollection : XRControlCollection {
 		public BandCollection(XtraReportBase owner) : base(owner) {
 		}
+		public new Band this[int index] { get { return (Band)List[index]; } }
 		/// <summary>
 		/// The first band of the given kind, or null.
 		/// </summary>

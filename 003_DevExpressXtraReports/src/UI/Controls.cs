@@ -1,3 +1,4 @@
+using DevExpress.XtraReports.Design;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -5,6 +6,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Native;
 
 namespace DevExpress.XtraReports.UI {
+	[Designer(typeof(XRLabelDesigner))]
 	public class XRLabel : XRControl {
 		public XRLabel() {
 			CanGrow = true;
@@ -34,6 +36,7 @@ namespace DevExpress.XtraReports.UI {
 			return new ChartViewData(this);
 		}
 	}
+	[Designer(typeof(SubreportDesigner))]
 	public class Subreport : XRControl {
 		XtraReport reportSource;
 
@@ -42,6 +45,7 @@ namespace DevExpress.XtraReports.UI {
 			return new SubReportViewData(this);
 		}
 	}
+	[Designer(typeof(XRCheckBoxDesigner))]
 	public class XRCheckBox : XRControl {
 		CheckState checkState;
 
@@ -52,6 +56,7 @@ namespace DevExpress.XtraReports.UI {
 			set { checkState = value ? CheckState.Checked : CheckState.Unchecked; }
 		}
 	}
+	[Designer(typeof(XRPictureBoxDesigner))]
 	public class XRPictureBox : XRControl {
 		Image image;
 		string imageUrl = string.Empty;
@@ -63,17 +68,20 @@ namespace DevExpress.XtraReports.UI {
 		public string ImageUrl { get { return imageUrl; } set { imageUrl = value; } }
 		public ImageSizeMode Sizing { get { return sizing; } set { sizing = value; } }
 	}
+	[Designer(typeof(XRRichTextBoxDesigner))]
 	public class XRRichTextBox : XRControl {
 		string rtf = string.Empty;
 
 		[Bindable(true)]
 		public string Rtf { get { return rtf; } set { rtf = value; } }
 	}
+	[Designer(typeof(XRZipCodeDesigner))]
 	public class XRZipCode : XRControl {
 		int segmentWidth = 4;
 
 		public int SegmentWidth { get { return segmentWidth; } set { segmentWidth = value; } }
 	}
+	[Designer(typeof(XRPageInfoDesigner))]
 	public class XRPageInfo : XRControl {
 		PageInfo pageInfo = PageInfo.NumberOfTotal;
 		int startPageNumber = 1;

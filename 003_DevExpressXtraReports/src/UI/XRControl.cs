@@ -1,3 +1,4 @@
+using DevExpress.XtraReports.Design;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -13,6 +14,7 @@ namespace DevExpress.XtraReports.UI {
 	/// root report's (100 outside a report), and they convert whenever that Dpi changes.
 	/// </summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(XRControlDesigner))]
 	public class XRControl : Component {
 		XRControl parent;
 		XRControlCollection controls;

@@ -1,3 +1,5 @@
+using DevExpress.XtraReports.Design;
+using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -23,6 +25,7 @@ namespace DevExpress.XtraReports.UI {
 		public string DataMember { get { return dataMember; } set { dataMember = value ?? string.Empty; } }
 		public object DataAdapter { get { return dataAdapter; } set { dataAdapter = value; } }
 	}
+	[Designer(typeof(ReportDesigner), typeof(IRootDesigner))]
 	public class XtraReport : XtraReportBase {
 		ReportUnit reportUnit;
 		XRWatermark watermark = new XRWatermark();
