@@ -95,3 +95,18 @@ namespace DevExpress.XtraPrinting.Export.Web {
 	public interface IScriptContainer {
 	}
 }
+namespace DevExpress.XtraPrinting.Preview {
+	/// <summary>
+	/// Keeps the version of a saved bar layout in the current user's registry.
+	/// </summary>
+	public class BarManagerConfigurator {
+		public static bool CheckLayoutVersion(string keyName, string valueName, string version) {
+			using(Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyName))
+				return key != null && version.Equals(key.GetValue(valueName));
+		}
+		public static void SaveLayoutVersion(string keyName, string valueName, string version) {
+			using(Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyName))
+				key.SetValue(valueName, version);
+		}
+	}
+}

@@ -5,6 +5,7 @@ using System.ComponentModel.Design;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
@@ -149,6 +150,7 @@ namespace DevExpress.XtraReports.Design {
 	/// </summary>
 	public class ReportDesigner : XRComponentDesigner, IRootDesigner {
 		ReportDesignView view;
+		MenuCommandHandler menuCommandHandler;
 
 		/// <summary>
 		/// True when the host is the end-user designer's (an XRDesignPanel's).
@@ -157,6 +159,11 @@ namespace DevExpress.XtraReports.Design {
 			return host != null && host.GetService(typeof(XRDesignPanel)) != null;
 		}
 		XtraReport Report { get { return (XtraReport)Component; } }
+		public override void Initialize(IComponent component) {
+			base.Initialize(component);
+			menuCommandHandler = new MenuCommandHandler(fDesignerHost);
+			fDesignerHost.AddService(typeof(MenuCommandHandler), menuCommandHandler);
+		}
 		ViewTechnology[] IRootDesigner.SupportedTechnologies { get { return new ViewTechnology[] { ViewTechnology.Default }; } }
 		object IRootDesigner.GetView(ViewTechnology technology) {
 			if(view == null)
@@ -185,6 +192,11 @@ namespace DevExpress.XtraReports.Design {
 			if(disposing && view != null) {
 				view.Dispose();
 				view = null;
+			}
+			if(disposing && menuCommandHandler != null) {
+				fDesignerHost.RemoveService(typeof(MenuCommandHandler));
+				menuCommandHandler.Dispose();
+				menuCommandHandler = null;
 			}
 			base.Dispose(disposing);
 		}

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 
@@ -24,6 +25,7 @@ namespace DevExpress.XtraReports.Design {
 			this.designerHost = designerHost;
 			SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
 			BackColor = SystemColors.AppWorkspace;
+			AllowDrop = true;
 			selectionService = (ISelectionService)designerHost.GetService(typeof(ISelectionService));
 			selectionService.SelectionChanged += new EventHandler(OnInvalidate);
 			((IComponentChangeService)designerHost.GetService(typeof(IComponentChangeService))).ComponentChanged += new ComponentChangedEventHandler(OnComponentChanged);
@@ -144,6 +146,33 @@ namespace DevExpress.XtraReports.Design {
 			base.OnMouseDown(e);
 			Focus();
 			selectionService.SetSelectedComponents(new object[] { GetControlAt(e.Location) }, SelectionTypes.Replace);
+		}
+		protected override void OnMouseUp(MouseEventArgs e) {
+			base.OnMouseUp(e);
+			if(e.Button == MouseButtons.Right)
+				XtraContextMenus.SelectionMenu.Show(this, PointToScreen(e.Location), designerHost);
+		}
+		protected override void OnDragOver(DragEventArgs e) {
+			base.OnDragOver(e);
+			e.Effect = e.Data.GetDataPresent(typeof(string)) && GetControlAt(PointToClient(new Point(e.X, e.Y))) is Band ? DragDropEffects.Copy : DragDropEffects.None;
+		}
+		protected override void OnDragDrop(DragEventArgs e) {
+			base.OnDragDrop(e);
+			DropField((string)e.Data.GetData(typeof(string)), PointToClient(new Point(e.X, e.Y)));
+		}
+		/// <summary>
+		/// A field dropped on a band: the field drop menu shows there, and the bind-field command
+		/// chosen from it places a control bound to the field at the point.
+		/// </summary>
+		internal void DropField(string dataMember, Point point) {
+			foreach(BandLayout layout in GetBandLayouts()) {
+				if(!layout.Area.Contains(point))
+					continue;
+				float dpi = layout.Band.Dpi;
+				PointF location = new PointF(GraphicsUnitConverter.Convert(point.X - layout.Area.X, 96f, dpi), GraphicsUnitConverter.Convert(point.Y - layout.Area.Y, 96f, dpi));
+				((MenuCommandHandler)designerHost.GetService(typeof(MenuCommandHandler))).BeginFieldDrop(layout.Band, location, dataMember);
+				XtraContextMenus.FieldDropMenu.Show(this, PointToScreen(point), designerHost);
+			}
 		}
 		protected override void OnMouseDoubleClick(MouseEventArgs e) {
 			base.OnMouseDoubleClick(e);

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.Design.Commands;

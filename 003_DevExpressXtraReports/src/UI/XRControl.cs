@@ -14,7 +14,7 @@ namespace DevExpress.XtraReports.UI {
 	/// root report's (100 outside a report), and they convert whenever that Dpi changes.
 	/// </summary>
 	[ToolboxItem(true)]
-	[Designer(typeof(XRControlDesigner))]
+	[Designer(typeof(XRControlDesigner)), ToolboxBitmap(typeof(ResFinder), "Bitmaps256.XRControl.bmp")]
 	public class XRControl : Component {
 		XRControl parent;
 		XRControlCollection controls;
@@ -199,6 +199,9 @@ namespace DevExpress.XtraReports.UI {
 		public XRControl this[int index] { get { return (XRControl)List[index]; } }
 		public int Add(XRControl control) {
 			return List.Add(control);
+		}
+		public void Insert(int index, XRControl control) {
+			List.Insert(index, control);
 		}
 		public void Remove(XRControl control) {
 			List.Remove(control);
