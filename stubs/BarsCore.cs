@@ -337,7 +337,20 @@ namespace DevExpress.XtraBars {
 	public class BarButtonItem : BarItem {
 		BarButtonStyle buttonStyle;
 		bool down;
+		Control dropDownControl;
 
+		/// <summary>
+		/// A control the button drops down, beside the button itself.
+		/// </summary>
+		public Control DropDownControl { get { return dropDownControl; } set { dropDownControl = value; } }
+		internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu) {
+			if(dropDownControl == null)
+				return base.CreateToolStripItem(link, inMenu);
+			ToolStripSplitButton button = new ToolStripSplitButton();
+			button.ButtonClick += delegate { if(Enabled) OnClick(link); };
+			button.DropDownItems.Add(new ToolStripControlHost(dropDownControl));
+			return button;
+		}
 		public BarButtonStyle ButtonStyle { get { return buttonStyle; } set { buttonStyle = value; } }
 		public bool Down { get { return down; } set { down = value; Changed(); } }
 		internal override void UpdateToolStripItem(ToolStripItem stripItem) {

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.About;
-using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Serializing;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

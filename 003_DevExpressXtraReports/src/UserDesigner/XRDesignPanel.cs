@@ -16,7 +16,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 	/// report in its design view.
 	/// </summary>
 	[ToolboxItem(true)]
-	public class XRDesignPanel : UserControl {
+	public class XRDesignPanel : UserControl, IServiceProvider {
 		ReportTabControl reportTabControl = new ReportTabControl();
 		DesignSurface surface;
 		XtraReport report;
