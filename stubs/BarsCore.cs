@@ -306,11 +306,8 @@ namespace DevExpress.XtraBars {
 			stripItem.ToolTipText = hint;
 			stripItem.Enabled = enabled;
 			stripItem.Visible = visibility != BarItemVisibility.Never;
-			if(manager != null && manager.GetImage(imageIndex) != null) {
+			if(manager != null)
 				stripItem.Image = manager.GetImage(imageIndex);
-				if(stripItem is ToolStripButton)
-					stripItem.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			}
 		}
 		internal void RemoveLinks() {
 			foreach(BarItemLink link in (BarItemLink[])Links.ToArray(typeof(BarItemLink)))

@@ -182,7 +182,7 @@ namespace DevExpress.XtraReports.Design {
 			if(Report.DataSource == null)
 				return names;
 			string prefix = Report.DataMember.Length > 0 ? Report.DataMember + "." : string.Empty;
-			foreach(PropertyDescriptor property in ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(Report.DataSource, Report.DataMember))) {
+			foreach(PropertyDescriptor property in DataMemberHelper.GetItemProperties(Report.DataSource, Report.DataMember)) {
 				if(typeof(IList).IsAssignableFrom(property.PropertyType))
 					names.Add(new ObjectName(prefix + property.Name, property.DisplayName));
 			}

@@ -6,6 +6,7 @@ using System.Data;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
@@ -54,7 +55,7 @@ namespace DevExpress.XtraReports.Design {
 			return members;
 		}
 		static void AddDataMembers(ArrayList members, object dataSource, string dataMember, int depth) {
-			foreach(PropertyDescriptor property in ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(dataSource, dataMember))) {
+			foreach(PropertyDescriptor property in DataMemberHelper.GetItemProperties(dataSource, dataMember)) {
 				if(!typeof(IList).IsAssignableFrom(property.PropertyType) && !typeof(IListSource).IsAssignableFrom(property.PropertyType))
 					continue;
 				string member = dataMember.Length > 0 ? dataMember + "." + property.Name : property.Name;

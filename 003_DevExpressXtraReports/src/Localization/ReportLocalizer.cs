@@ -52,6 +52,8 @@ namespace DevExpress.XtraReports.Localization {
 			Add(ReportStringId.CatNavigation, "Navigation");
 			Add(ReportStringId.CatPageSettings, "Page Settings");
 			Add(ReportStringId.CatUserDesigner, "User Designer");
+			Add(ReportStringId.RepTabCtl_Designer, "Designer");
+			Add(ReportStringId.UD_Title_FieldList, "Field List");
 			Add(ReportStringId.PanelDesignMsg, "Place controls here to keep them together");
 			Add(ReportStringId.UD_Capt_ToolbarName, "Main Toolbar");
 			Add(ReportStringId.UD_Capt_LayoutToolbarName, "Layout Toolbar");

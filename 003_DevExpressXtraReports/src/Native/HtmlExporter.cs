@@ -52,7 +52,7 @@ namespace DevExpress.XtraReports.Native {
 		void WriteReport(HtmlTextWriter writer, XtraReportBase reportBase, object dataSource) {
 			if(reportBase.DataSource != null)
 				dataSource = reportBase.DataSource;
-			IList rows = dataSource != null ? ListBindingHelper.GetList(dataSource, reportBase.DataMember) as IList : null;
+			IList rows = dataSource != null ? ((CurrencyManager)new BindingContext()[dataSource, reportBase.DataMember]).List : null;
 			foreach(Band band in reportBase.Bands.ToSortedArray()) {
 				if(band is DetailReportBand)
 					WriteReport(writer, (DetailReportBand)band, dataSource);

@@ -1,4 +1,6 @@
 using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace DevExpress.XtraReports.Native {
 	/// <summary>
@@ -22,3 +24,22 @@ namespace DevExpress.XtraReports.Native {
 		}
 	}
 }
+	class DataMemberHelper {
+		/// <summary>
+		/// The item properties of the list a data member (such as Customers.CustomersOrders)
+		/// names in a data source.
+		/// </summary>
+		internal static PropertyDescriptorCollection GetItemProperties(object dataSource, string dataMember) {
+			object list = ListBindingHelper.GetList(dataSource);
+			ArrayList accessors = new ArrayList();
+			foreach(string name in dataMember.Split(new char[] { '.' }, System.StringSplitOptions.RemoveEmptyEntries))
+				accessors.Add(GetItemProperties(list, accessors).Find(name, true));
+			return GetItemProperties(list, accessors);
+		}
+		static PropertyDescriptorCollection GetItemProperties(object list, ArrayList accessors) {
+			ITypedList typedList = list as ITypedList;
+			if(typedList != null)
+				return typedList.GetItemProperties(accessors.Count > 0 ? (PropertyDescriptor[])accessors.ToArray(typeof(PropertyDescriptor)) : null);
+			return ListBindingHelper.GetListItemProperties(list);
+		}
+	}

@@ -31,6 +31,9 @@ namespace DevExpress.XtraReports.UI {
 		XRWatermark watermark = new XRWatermark();
 		bool shrinkSubReportIconArea = true;
 
+		public XtraReport() {
+			Width = 650;
+		}
 		internal static float GetDpi(ReportUnit unit) {
 			return unit == ReportUnit.TenthsOfAMillimeter ? 254f : 100f;
 		}

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraReports.Localization;
+using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UserDesigner {
@@ -81,7 +82,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 				AddNodes(Nodes, report.DataSource, report.DataMember, 0);
 		}
 		static void AddNodes(TreeNodeCollection nodes, object dataSource, string dataMember, int depth) {
-			foreach(PropertyDescriptor property in ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(dataSource, dataMember))) {
+			foreach(PropertyDescriptor property in DataMemberHelper.GetItemProperties(dataSource, dataMember)) {
 				string member = dataMember.Length > 0 ? dataMember + "." + property.Name : property.Name;
 				TreeNode node = nodes.Add(property.DisplayName);
 				node.Tag = member;
