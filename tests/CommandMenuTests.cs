@@ -128,5 +128,17 @@ namespace Tests {
 				Assert.Null(form.Panel.FindMenuCommand(MenuCommands.Cut));
 			}
 		}
+		[Fact]
+		public void DoubleClickingALabelEditsItsTextInPlace() {
+			using(DesignerForm form = new DesignerForm()) {
+				form.Host.GetDesigner(form.Label).DoDefaultAction();
+				InplaceEditorTextBase editor = form.View.Controls.OfType<InplaceEditorTextBase>().Single();
+				Assert.Equal(form.View.GetControlBounds(form.Label), editor.Bounds);
+				editor.Text = "Edited";
+				editor.Close(true);
+				Assert.Equal("Edited", form.Label.Text);
+				Assert.Empty(form.View.Controls);
+			}
+		}
 	}
 }
