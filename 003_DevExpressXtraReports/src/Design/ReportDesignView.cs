@@ -105,7 +105,7 @@ namespace DevExpress.XtraReports.Design {
 				if(layout.Area.IsEmpty)
 					continue;
 				graphics.FillRectangle(Brushes.White, layout.Area);
-				DrawControls(graphics, gr, layout.Band);
+				DrawControls(graphics, gr, layout.Band, layout.Area.Location);
 			}
 			using(Pen pen = new Pen(Color.Blue, 2)) {
 				foreach(object component in selectionService.GetSelectedComponents()) {
@@ -114,15 +114,21 @@ namespace DevExpress.XtraReports.Design {
 				}
 			}
 		}
-		void DrawControls(Graphics graphics, IGraphics gr, XRControl parent) {
+		/// <summary>
+		/// A control's bounds in pixels, placed from its parent's location.
+		/// </summary>
+		static Rectangle GetBounds(XRControl control, Point origin) {
+			return new Rectangle(origin.X + ToPixels(control.Left, control), origin.Y + ToPixels(control.Top, control), ToPixels(control.Width, control), ToPixels(control.Height, control));
+		}
+		void DrawControls(Graphics graphics, IGraphics gr, XRControl parent, Point origin) {
 			foreach(XRControl control in parent.Controls) {
-				Rectangle bounds = GetControlBounds(control);
+				Rectangle bounds = GetBounds(control, origin);
 				control.Draw(gr, bounds);
 				using(Pen pen = new Pen(Color.Silver)) {
 					pen.DashStyle = DashStyle.Dot;
 					graphics.DrawRectangle(pen, bounds);
 				}
-				DrawControls(graphics, gr, control);
+				DrawControls(graphics, gr, control, bounds.Location);
 			}
 		}
 		/// <summary>
@@ -131,14 +137,15 @@ namespace DevExpress.XtraReports.Design {
 		internal XRControl GetControlAt(Point point) {
 			foreach(BandLayout layout in GetBandLayouts()) {
 				if(layout.Caption.Contains(point) || layout.Area.Contains(point))
-					return GetControlAt(layout.Band, point);
+					return GetControlAt(layout.Band, layout.Area.Location, point);
 			}
 			return Report;
 		}
-		XRControl GetControlAt(XRControl parent, Point point) {
+		XRControl GetControlAt(XRControl parent, Point origin, Point point) {
 			for(int i = parent.Controls.Count - 1; i >= 0; i--) {
-				if(GetControlBounds(parent.Controls[i]).Contains(point))
-					return GetControlAt(parent.Controls[i], point);
+				Rectangle bounds = GetBounds(parent.Controls[i], origin);
+				if(bounds.Contains(point))
+					return GetControlAt(parent.Controls[i], bounds.Location, point);
 			}
 			return parent;
 		}
