@@ -80,13 +80,28 @@ namespace Tests {
 				Assert.Equal(ReportLocalizer.GetString(ReportStringId.UD_Hint_FontBold), form.Manager.HintStaticItem.Caption);
 			}
 		}
+		/// <summary>
+		/// The registry key under which a saved layout's version is kept.
+		/// </summary>
+		static string FindVersionKey(RegistryKey key) {
+			if(Array.IndexOf(key.GetValueNames(), "DesignLayoutVersion") >= 0)
+				return key.Name.Substring(Registry.CurrentUser.Name.Length + 1);
+			foreach(string name in key.GetSubKeyNames()) {
+				using(RegistryKey subKey = key.OpenSubKey(name)) {
+					string found = FindVersionKey(subKey);
+					if(found != null)
+						return found;
+				}
+			}
+			return null;
+		}
 		[Fact]
 		public void LayoutIsRestoredOnlyUnderTheMatchingVersionWithoutTheBarText() {
-			string key = "Software\\Developer Express\\XtraReports\\XRDesignBarManager";
 			string path = Path.GetTempFileName();
 			using(BarsForm form = new BarsForm()) {
 				form.Manager.LayoutToolbar.Visible = false;
 				form.Manager.SaveLayoutToXml(path);
+				string key = FindVersionKey(Registry.CurrentUser);
 				Assert.DoesNotContain("Text=", File.ReadAllText(path));
 				form.Manager.LayoutToolbar.Visible = true;
 				form.Manager.LayoutToolbar.Text = "renamed";
