@@ -324,7 +324,12 @@ namespace DevExpress.XtraBars {
 			if(enabled)
 				OnClick(Links.Count > 0 ? (BarItemLink)Links[0] : null);
 		}
-		internal BarItemLink CreateLink(BarLinksHolder holder) {
+		/// <summary>
+		/// Links the item to a holder; an item that no manager holds yet joins the holder's.
+		/// </summary>
+		internal BarItemLink CreateLink(BarLinksHolder holder, BarManager holderManager) {
+			if(manager == null && holderManager != null)
+				holderManager.Items.Add(this);
 			BarItemLink link = new BarItemLink(this, holder);
 			Links.Add(link);
 			holder.ItemLinks.Add(link);
@@ -410,9 +415,7 @@ namespace DevExpress.XtraBars {
 
 		public BarItemLinkCollection ItemLinks { get { return itemLinks; } }
 		public BarItemLink AddItem(BarItem item) {
-			if(item.Manager == null && Manager != null)
-				Manager.Items.Add(item);
-			return item.CreateLink(this);
+			return item.CreateLink(this, Manager);
 		}
 		internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu) {
 			ToolStripDropDownItem stripItem = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
@@ -450,9 +453,7 @@ namespace DevExpress.XtraBars {
 		public BarDockStyle DockStyle { get { return dockStyle; } set { dockStyle = value; } }
 		public ToolStrip ToolStrip { get { return toolStrip; } }
 		public BarItemLink AddItem(BarItem item) {
-			if(item.Manager == null && manager != null)
-				manager.Items.Add(item);
-			return item.CreateLink(this);
+			return item.CreateLink(this, manager);
 		}
 		internal void UpdateToolStrip(Control form) {
 			if(toolStrip != null) {
@@ -483,9 +484,7 @@ namespace DevExpress.XtraBars {
 		/// </summary>
 		public ContextMenuStrip ContextMenuStrip { get { return contextMenuStrip; } }
 		public BarItemLink AddItem(BarItem item) {
-			if(item.Manager == null && manager != null)
-				manager.Items.Add(item);
-			return item.CreateLink(this);
+			return item.CreateLink(this, manager);
 		}
 		/// <summary>
 		/// Shows the visible links at the screen point.

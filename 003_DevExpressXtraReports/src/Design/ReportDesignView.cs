@@ -83,15 +83,13 @@ namespace DevExpress.XtraReports.Design {
 		/// The control's bounds in the view's pixels.
 		/// </summary>
 		public Rectangle GetControlBounds(XRControl control) {
-			Point location = Point.Empty;
-			XRControl band = control;
-			for(; band != null && !(band is Band); band = band.Parent)
-				location.Offset(ToPixels(band.Left, band), ToPixels(band.Top, band));
+			if(!(control is Band))
+				return GetBounds(control, control.Parent != null ? GetControlBounds(control.Parent).Location : Point.Empty);
 			foreach(BandLayout layout in GetBandLayouts()) {
-				if(layout.Band == band)
-					location.Offset(layout.Area.Location);
+				if(layout.Band == control)
+					return layout.Area;
 			}
-			return new Rectangle(location, new Size(ToPixels(control.Width, control), ToPixels(control.Height, control)));
+			return Rectangle.Empty;
 		}
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
