@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using DevExpress.XtraPrinting;
@@ -115,6 +116,46 @@ namespace Tests {
 			Assert.Equal("unbound", bound.Text);
 			Assert.Equal(new RectangleF(0, 0, 100, 20), growing.BoundsF);
 			Assert.Equal(30f, below.Top);
+		}
+		static XRLabel BoundLabel(object dataSource, string dataMember) {
+			XRLabel label = Label(string.Empty, 0, 20);
+			label.DataBindings.Add(new XRBinding("Text", dataSource, dataMember));
+			return label;
+		}
+		[Fact]
+		public void DetailReportPrintsEachMasterRowsRelatedRowsAfterIt() {
+			DataSet dataSet = new DataSet();
+			DataTable clients = dataSet.Tables.Add("Clients");
+			clients.Columns.Add("Code", typeof(string));
+			clients.Rows.Add("K7");
+			clients.Rows.Add("Q2");
+			clients.Rows.Add("Z9");
+			DataTable sales = dataSet.Tables.Add("Sales");
+			sales.Columns.Add("ClientCode", typeof(string));
+			sales.Columns.Add("Amount", typeof(int));
+			sales.Rows.Add("K7", 11);
+			sales.Rows.Add("Z9", 22);
+			sales.Rows.Add("Z9", 33);
+			dataSet.Relations.Add("ClientSales", clients.Columns["Code"], sales.Columns["ClientCode"]);
+			XtraReport report = new XtraReport();
+			report.DataSource = dataSet;
+			report.DataMember = "Clients";
+			DetailBand detail = new DetailBand();
+			report.Bands.Add(detail);
+			detail.Controls.Add(BoundLabel(dataSet, "Clients.Code"));
+			DetailReportBand detailReport = new DetailReportBand();
+			detailReport.DataSource = dataSet;
+			detailReport.DataMember = "Clients.ClientSales";
+			report.Bands.Add(detailReport);
+			DetailBand salesDetail = new DetailBand();
+			detailReport.Bands.Add(salesDetail);
+			salesDetail.Controls.Add(BoundLabel(dataSet, "Clients.ClientSales.Amount"));
+			MemoryStream stream = new MemoryStream();
+			report.ExportToHtml(stream);
+			string html = Encoding.UTF8.GetString(stream.ToArray());
+
+			string[] cells = Regex.Matches(html, @"<td[^>]*>([^<]*)</td>").Cast<Match>().Select(match => match.Groups[1].Value).ToArray();
+			Assert.Equal(new string[] { "K7", "11", "Q2", "Z9", "22", "33" }, cells);
 		}
 		[Fact]
 		public void BarCodeSnapshotKeepsModuleAt300DpiAndPutsItBack() {

@@ -17,6 +17,7 @@ namespace DevExpress.XtraReports.Native {
 	/// </summary>
 	class HtmlExporter : IScriptContainer {
 		XtraReport report;
+		BindingContext bindingContext = new BindingContext();
 
 		public HtmlExporter(XtraReport report) {
 			this.report = report;
@@ -52,13 +53,22 @@ namespace DevExpress.XtraReports.Native {
 		void WriteReport(HtmlTextWriter writer, XtraReportBase reportBase, object dataSource) {
 			if(reportBase.DataSource != null)
 				dataSource = reportBase.DataSource;
-			IList rows = dataSource != null ? ((CurrencyManager)new BindingContext()[dataSource, reportBase.DataMember]).List : null;
+			CurrencyManager manager = dataSource != null ? (CurrencyManager)bindingContext[dataSource, reportBase.DataMember] : null;
+			IList rows = manager != null ? manager.List : null;
+			bool perRow = rows != null && rows.Count > 0 && reportBase.Bands[BandKind.Detail] != null;
 			foreach(Band band in reportBase.Bands.ToSortedArray()) {
-				if(band is DetailReportBand)
-					WriteReport(writer, (DetailReportBand)band, dataSource);
-				else if(band is DetailBand && rows != null) {
-					foreach(object row in rows)
-						WriteBand(writer, band, reportBase.DataMember, row);
+				if(band is DetailReportBand) {
+					if(!perRow)
+						WriteReport(writer, (DetailReportBand)band, dataSource);
+				} else if(band is DetailBand && rows != null) {
+					for(int i = 0; i < rows.Count; i++) {
+						manager.Position = i;
+						WriteBand(writer, band, reportBase.DataMember, rows[i]);
+						foreach(Band detailReport in reportBase.Bands) {
+							if(detailReport is DetailReportBand)
+								WriteReport(writer, (DetailReportBand)detailReport, dataSource);
+						}
+					}
 				} else
 					WriteBand(writer, band, reportBase.DataMember, null);
 			}
