@@ -15,27 +15,21 @@ namespace DevExpress.XtraBars {
 	public enum BarItemVisibility { Always, Never }
 	public enum BarButtonStyle { Default, Check }
 	public enum BarDockStyle { Top, Bottom }
-	public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 	public class ItemClickEventArgs : EventArgs {
 		BarItem item;
-		BarItemLink link;
 
-		public ItemClickEventArgs(BarItem item, BarItemLink link) {
+		public ItemClickEventArgs(BarItem item) {
 			this.item = item;
-			this.link = link;
 		}
 		public BarItem Item { get { return item; } }
-		public BarItemLink Link { get { return link; } }
 	}
 	public class HighlightedLinkChangedEventArgs : EventArgs {
-		BarItemLink link, prevLink;
+		BarItemLink link;
 
-		public HighlightedLinkChangedEventArgs(BarItemLink link, BarItemLink prevLink) {
+		public HighlightedLinkChangedEventArgs(BarItemLink link) {
 			this.link = link;
-			this.prevLink = prevLink;
 		}
 		public BarItemLink Link { get { return link; } }
-		public BarItemLink PrevLink { get { return prevLink; } }
 	}
 	/// <summary>
 	/// The look of a control, inherited from its parent's look when it has one.
@@ -62,8 +56,6 @@ namespace DevExpress.XtraBars {
 		RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
 		int lockCount;
 		BarItemLink highlightedLink;
-
-		public event ItemClickEventHandler ItemClick;
 
 		public BarManager() {
 			items = new BarItems(this);
@@ -137,8 +129,6 @@ namespace DevExpress.XtraBars {
 			return null;
 		}
 		protected internal virtual void RaiseItemClick(ItemClickEventArgs e) {
-			if(ItemClick != null)
-				ItemClick(this, e);
 		}
 		/// <summary>
 		/// The link under the mouse.
@@ -148,9 +138,8 @@ namespace DevExpress.XtraBars {
 			internal set {
 				if(highlightedLink == value)
 					return;
-				BarItemLink prevLink = highlightedLink;
 				highlightedLink = value;
-				RaiseHighlightedLinkChanged(new HighlightedLinkChangedEventArgs(value, prevLink));
+				RaiseHighlightedLinkChanged(new HighlightedLinkChangedEventArgs(value));
 			}
 		}
 		protected internal virtual void RaiseHighlightedLinkChanged(HighlightedLinkChangedEventArgs e) {
@@ -175,7 +164,6 @@ namespace DevExpress.XtraBars {
 		public BarItems(BarManager manager) {
 			this.manager = manager;
 		}
-		public BarItem this[int index] { get { return (BarItem)List[index]; } }
 		public int Add(BarItem item) {
 			return List.Add(item);
 		}
@@ -202,7 +190,6 @@ namespace DevExpress.XtraBars {
 		public Bars(BarManager manager) {
 			this.manager = manager;
 		}
-		public Bar this[int index] { get { return (Bar)List[index]; } }
 		public int Add(Bar bar) {
 			return List.Add(bar);
 		}
@@ -318,7 +305,7 @@ namespace DevExpress.XtraBars {
 		/// </summary>
 		protected virtual void OnClick(BarItemLink link) {
 			if(manager != null)
-				manager.RaiseItemClick(new ItemClickEventArgs(this, link));
+				manager.RaiseItemClick(new ItemClickEventArgs(this));
 		}
 		public void PerformClick() {
 			if(enabled)
@@ -435,7 +422,6 @@ namespace DevExpress.XtraBars {
 	public class Bar : BarLinksHolder {
 		BarManager manager;
 		BarItemLinkCollection itemLinks = new BarItemLinkCollection();
-		string barName = string.Empty;
 		string text = string.Empty;
 		bool visible = true;
 		BarDockStyle dockStyle;
@@ -443,8 +429,6 @@ namespace DevExpress.XtraBars {
 
 		public BarManager Manager { get { return manager; } set { manager = value; } }
 		public BarItemLinkCollection ItemLinks { get { return itemLinks; } }
-		[XtraSerializableProperty]
-		public string BarName { get { return barName; } set { barName = value; } }
 		[XtraSerializableProperty]
 		public virtual string Text { get { return text; } set { text = value; } }
 		[XtraSerializableProperty]

@@ -72,7 +72,7 @@ namespace DevExpress.Utils {
 }
 namespace DevExpress.Utils {
 	/// <summary>
-	/// The colours and font something is drawn with.
+	/// The colors and font something is drawn with.
 	/// </summary>
 	public class AppearanceObject {
 		Font font = Control.DefaultFont;

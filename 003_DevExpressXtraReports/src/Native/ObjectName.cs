@@ -18,12 +18,10 @@ namespace DevExpress.XtraReports.Native {
 		public string DisplayName { get { return displayName; } }
 	}
 	public class ObjectNameCollection : CollectionBase {
-		public ObjectName this[int index] { get { return (ObjectName)List[index]; } }
 		public int Add(ObjectName name) {
 			return List.Add(name);
 		}
 	}
-}
 	class DataMemberHelper {
 		/// <summary>
 		/// The item properties of the list a data member (such as Customers.CustomersOrders)
@@ -43,3 +41,4 @@ namespace DevExpress.XtraReports.Native {
 			return ListBindingHelper.GetListItemProperties(list);
 		}
 	}
+}

@@ -17,7 +17,7 @@ namespace DevExpress.XtraReports.UI {
 	}
 	/// <summary>
 	/// A chart. There is no chart engine in the project: Image renders a bitmap of the control's
-	/// size in its back colour in place of the chart.
+	/// size in its back color in place of the chart.
 	/// </summary>
 	public class XRChart : XRControl {
 		[Browsable(false)]

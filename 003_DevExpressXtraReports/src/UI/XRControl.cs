@@ -54,7 +54,7 @@ namespace DevExpress.XtraReports.UI {
 			}
 		}
 		/// <summary>
-		/// 100 for hundredths of an inch, 254 for tenths of a millimetre.
+		/// 100 for hundredths of an inch, 254 for tenths of a millimeter.
 		/// </summary>
 		[Browsable(false)]
 		public float Dpi {
@@ -212,10 +212,6 @@ namespace DevExpress.XtraReports.UI {
 		protected override void OnRemoveComplete(int index, object value) {
 			((XRControl)value).SetParent(null);
 		}
-		protected override void OnClear() {
-			foreach(XRControl control in List)
-				control.SetParent(null);
-		}
 	}
 	/// <summary>
 	/// Binds a control's property to a data member of a data source.
@@ -235,7 +231,6 @@ namespace DevExpress.XtraReports.UI {
 		public string DataMember { get { return dataMember; } }
 	}
 	public class XRBindingCollection : CollectionBase {
-		public XRBinding this[int index] { get { return (XRBinding)List[index]; } }
 		/// <summary>
 		/// The binding of the given property, or null.
 		/// </summary>

@@ -23,7 +23,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		public CommandID CommandID { get { return commandID; } }
 	}
 	/// <summary>
-	/// A colour button: a colour picked in its popup runs its command with that colour.
+	/// A color button: a color picked in its popup runs its command with that color.
 	/// </summary>
 	public class CommandColorBarItem : CommandBarItem {
 		ColorPopupControlContainer colorPopupControlContainer = new ColorPopupControlContainer();
@@ -40,7 +40,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		public ColorPopupControlContainer ColorPopupControlContainer { get { return colorPopupControlContainer; } }
 	}
 	/// <summary>
-	/// A palette of colours; ResultColor is the colour picked last, shown in ColorRectangle of
+	/// A palette of colors; ResultColor is the color picked last, shown in ColorRectangle of
 	/// the button's image.
 	/// </summary>
 	public class ColorPopupControlContainer : FlowLayoutPanel {
@@ -179,7 +179,6 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		}
 		DesignBar AddBar(ReportStringId caption, BarDockStyle dockStyle) {
 			DesignBar bar = new DesignBar();
-			bar.BarName = caption.ToString();
 			bar.Text = ReportLocalizer.GetString(caption);
 			bar.DockStyle = dockStyle;
 			manager.Bars.Add(bar);
@@ -208,7 +207,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		}
 		/// <summary>
 		/// Image indexes follow the strips as the manager loads them: formatting (bold, italic,
-		/// underline, fore and back colour), main (cut, copy, paste, delete), layout.
+		/// underline, fore and back color), main (cut, copy, paste, delete), layout.
 		/// </summary>
 		public void Configure() {
 			manager.BeginInit();
