@@ -1,5 +1,5 @@
-/* Stand-in for Windows GDI's GetObject (gdi32.dll), which Linux lacks, for fonts only: under
-   Mono a font handle is a libgdiplus font, whose LOGFONT libgdiplus gives. */
+/* Stand-in for Windows GDI's GetObject and DeleteObject (gdi32.dll), which Linux lacks, for fonts
+   only: under Mono a font handle is a libgdiplus font, whose LOGFONT libgdiplus gives. */
 extern int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, void *scan0, void **bitmap);
 extern int GdipGetImageGraphicsContext(void *image, void **graphics);
 extern int GdipGetLogFontA(void *font, void *graphics, void *logFont);
@@ -19,4 +19,11 @@ int GetObject(void *font, int size, void *logFont)
 	if (bitmap)
 		GdipDisposeImage(bitmap);
 	return status == 0 ? size : 0;
+}
+
+/* Under Mono a font's handle is its own libgdiplus font, which the Font frees when it is
+   disposed, so there is nothing to delete here. */
+int DeleteObject(void *handle)
+{
+	return 1;
 }

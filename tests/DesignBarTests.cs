@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
@@ -64,6 +65,32 @@ namespace Tests {
 				Assert.False(bold.Enabled);
 				Assert.False(form.Manager.FontNameEdit.Enabled);
 				Assert.Equal("", form.Manager.FontNameEdit.EditValue);
+				form.Manager.FontNameBox = new RepositoryItemComboBox();
+				form.Select(form.Label);
+				form.Manager.FontNameEdit.EditValue = FontFamily.GenericMonospace.Name;
+				Assert.Equal(FontFamily.GenericMonospace.Name, form.Label.Font.Name);
+			}
+		}
+		class BoldOnlyManager : XRDesignBarManager {
+			protected override void SetDefaultBars() {
+				BeginInit();
+				DesignBar bar = new DesignBar();
+				Bars.Add(bar);
+				bar.AddItem(new CommandBarItem(FormattingCommands.Bold));
+				EndInit();
+			}
+		}
+		[Fact]
+		public void AManagerWithItsOwnBarsFollowsCommandsItHasNoItemFor() {
+			using(CommandMenuTests.DesignerForm form = new CommandMenuTests.DesignerForm())
+			using(BoldOnlyManager manager = new BoldOnlyManager()) {
+				manager.Form = form;
+				manager.Initialize(form.Panel);
+				form.Panel.OpenReport(form.Report);
+				Application.DoEvents();
+				form.Select(form.Label);
+				Assert.True(manager.GetBarItemByCommand(FormattingCommands.Bold).Enabled);
+				Assert.Null(manager.GetBarItemByCommand(MenuCommands.Cut));
 			}
 		}
 		[Fact]

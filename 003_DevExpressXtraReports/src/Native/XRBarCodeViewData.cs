@@ -54,9 +54,9 @@ namespace DevExpress.XtraReports.Native {
 			// Converts back from 300 dpi to the control's Dpi, e.g. a module of 6 at 300 becomes 2
 			// at 100 dpi.
 			barCode.Module = GraphicsUnitConverter.Convert(module, 300f, barCode.Dpi);
-			// Padding is truncated to int here, so a fractional value after conversion loses its
-			// remainder.
-			barCode.Padding = (int)GraphicsUnitConverter.Convert(padding, 300f, barCode.Dpi);
+			// Padding is rounded to int here, so the float round trip through 300 dpi gives the
+			// padding back.
+			barCode.Padding = (int)Math.Round(GraphicsUnitConverter.Convert(padding, 300f, barCode.Dpi));
 			barCode.ShowText = showText;
 			barCode.Alignment = alignment;
 			barCode.Orientation = orientation;

@@ -30,6 +30,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 		public class DesignBarManagerHelper {
 			[DllImport("gdi32.dll", EntryPoint = "GetObject", CharSet = CharSet.Auto)]
 			public static extern int GetObject(IntPtr hObject, int nSize, [In, Out] LOGFONT lf);
+			[DllImport("gdi32.dll")]
+			static extern bool DeleteObject(IntPtr hObject);
 			private static int SYMBOL_CHARSET = 2;
 
 			[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
@@ -57,7 +59,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 				using(var selectedBrush = new SolidBrush(SystemColors.Highlight)) { 
 					// A selected row is filled with the highlight color, and its text is drawn in
 					// the list background color for contrast.
-					if(e.State == DrawItemState.Selected) {
+					if((e.State & DrawItemState.Selected) != 0) {
 						e.Graphics.FillRectangle(selectedBrush, e.Bounds);
 						b.Color = e.Appearance.BackColor;
 					}
@@ -101,8 +103,11 @@ namespace DevExpress.XtraReports.UserDesigner {
 			static bool IsSymbolFont(Font font) {
 				LOGFONT logFont = new LOGFONT();
 				// GetObject fills the managed LOGFONT in place. The charset it reports is the only
-				// test used to decide whether a face is a symbol font.
-				GetObject(font.ToHfont(), Marshal.SizeOf(logFont), logFont);
+				// test used to decide whether a face is a symbol font. The font handle is deleted
+				// once read.
+				IntPtr hFont = font.ToHfont();
+				GetObject(hFont, Marshal.SizeOf(logFont), logFont);
+				DeleteObject(hFont);
 				return logFont.lfCharSet == SYMBOL_CHARSET;
 			}
 		}
@@ -148,7 +153,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 				// EditValue is converted to text without a null check, so a null value throws
 				// here.
 				ExecuteFontNameCommand(this.FontNameEdit.EditValue.ToString());
-				((RecentlyUsedItemsComboBox)this.FontNameBox).RememberRecentItem(this.FontNameEdit.EditValue.ToString());
+				if(this.FontNameBox is RecentlyUsedItemsComboBox)
+					((RecentlyUsedItemsComboBox)this.FontNameBox).RememberRecentItem(this.FontNameEdit.EditValue.ToString());
 			}
 			void OnFontSizeChanged(object sender, EventArgs e) {
 				ExecuteFontSizeCommand(this.FontSizeEdit.EditValue.ToString());
@@ -197,9 +203,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 				}
 			}
 			void SetComboBoxText(RepositoryItemComboBox comboBox, BarEditItem barEditItem, object val) {
-				// comboBox is dereferenced before the null test, so a null box throws here instead
-				// of returning.
-				if(!comboBox.Enabled || barEditItem == null || comboBox == null) return;
+				if(comboBox == null || barEditItem == null || !comboBox.Enabled) return;
 				// A listed item that equals the value is preferred, so the editor holds the list's
 				// own object. For example, a size value equal to a listed entry selects that
 				// entry. Otherwise the value's text is shown.
@@ -406,7 +410,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 		void UpdateBarItemByCommand(MenuCommand menuCommand) {
 			if(menuCommand == null) return;
 			BarItem barItem = GetBarItemByCommand(menuCommand.CommandID);
-			SetBarItemData(barItem, menuCommand);
+			if(barItem != null)
+				SetBarItemData(barItem, menuCommand);
 		}
 		void UpdateBarItems() {
 			CommandID commandID;
