@@ -18,8 +18,11 @@ using Xunit;
 namespace Tests {
 	public class DesignBarTests {
 		class BarsForm : CommandMenuTests.DesignerForm {
-			public XRDesignBarManager Manager = new XRDesignBarManager();
-			public BarsForm() {
+			public XRDesignBarManager Manager;
+			public BarsForm() : this(new XRDesignBarManager()) {
+			}
+			public BarsForm(XRDesignBarManager manager) {
+				Manager = manager;
 				Manager.Form = this;
 				Manager.Initialize(Panel);
 				Panel.OpenReport(Report);
@@ -82,15 +85,10 @@ namespace Tests {
 		}
 		[Fact]
 		public void AManagerWithItsOwnBarsFollowsCommandsItHasNoItemFor() {
-			using(CommandMenuTests.DesignerForm form = new CommandMenuTests.DesignerForm())
-			using(BoldOnlyManager manager = new BoldOnlyManager()) {
-				manager.Form = form;
-				manager.Initialize(form.Panel);
-				form.Panel.OpenReport(form.Report);
-				Application.DoEvents();
+			using(BarsForm form = new BarsForm(new BoldOnlyManager())) {
 				form.Select(form.Label);
-				Assert.True(manager.GetBarItemByCommand(FormattingCommands.Bold).Enabled);
-				Assert.Null(manager.GetBarItemByCommand(MenuCommands.Cut));
+				Assert.True(form.Manager.GetBarItemByCommand(FormattingCommands.Bold).Enabled);
+				Assert.Null(form.Manager.GetBarItemByCommand(MenuCommands.Cut));
 			}
 		}
 		[Fact]
