@@ -469,11 +469,10 @@ namespace DevExpress.XtraReports.Design {
 			// DataAdapter through different property names. Each pair carries its own editor, so
 			// the branch decides which editor the panel opens. DataMember is shared by both
 			// branches.
-			IDesignerHost h = ((IDesignerHost)GetService(typeof(IDesignerHost)));
 			// In the end-user designer, the items named DataSource and DataAdapter use editors
 			// from the runtime assembly. Elsewhere, the VS-suffixed properties use editors from
 			// the design assembly.
-			if(ReportDesigner.IsEndUserDesigner(h)) {
+			if(ReportDesigner.IsEndUserDesigner((IDesignerHost)GetService(typeof(IDesignerHost)))) {
 				items.Add(CreatePropertyItem("DataSource", ReportStringId.STag_Name_DataSource));
 				items.Add(CreatePropertyItem("DataMember", ReportStringId.STag_Name_DataMember));
 				items.Add(CreatePropertyItem("DataAdapter", ReportStringId.STag_Name_DataAdapter));

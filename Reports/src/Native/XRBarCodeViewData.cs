@@ -66,8 +66,8 @@ namespace DevExpress.XtraReports.Native {
 			base.GetState();
 			XRBarCode barCode = (XRBarCode)Control;
 			// Stored at 300 dpi: a module of 2 at 100 dpi is kept as 6.
-			module = GraphicsUnitConverter.Convert((float)barCode.Module, barCode.Dpi, 300f);
-			padding = GraphicsUnitConverter.Convert((float)barCode.Padding, barCode.Dpi, 300f);
+			module = GraphicsUnitConverter.Convert(barCode.Module, barCode.Dpi, 300f);
+			padding = GraphicsUnitConverter.Convert(barCode.Padding, barCode.Dpi, 300f);
 			showText = barCode.ShowText;
 			alignment = barCode.Alignment;
 			// Text the symbology rejects is kept raw and given an empty pattern, so no bars are

@@ -55,29 +55,29 @@ namespace DevExpress.XtraReports.UserDesigner {
 			}
 
 			public static void DrawFontBoxItem(ListBoxDrawItemEventArgs e, RepositoryItemComboBox fontNameBox) {
-				using(var b = new SolidBrush(e.Appearance.ForeColor)) {
+				using(var brush = new SolidBrush(e.Appearance.ForeColor)) {
 				using(var selectedBrush = new SolidBrush(SystemColors.Highlight)) { 
 					// A selected row is filled with the highlight color, and its text is drawn in
 					// the list background color for contrast.
 					if((e.State & DrawItemState.Selected) != 0) {
 						e.Graphics.FillRectangle(selectedBrush, e.Bounds);
-						b.Color = e.Appearance.BackColor;
+						brush.Color = e.Appearance.BackColor;
 					}
 					FontFamily fontFamily = null;
-					Font f = null;
+					Font font = null;
 					try {
 						fontFamily = new FontFamily(e.Item.ToString());
 						// The preview uses the list font's size with the first style the family
 						// supports, so families without a regular style still render.
-						f = new Font(fontFamily, fontNameBox.Appearance.Font.Size, FontServiceBase.GetFirstAvailableFontStyle(fontFamily));
+						font = new Font(fontFamily, fontNameBox.Appearance.Font.Size, FontServiceBase.GetFirstAvailableFontStyle(fontFamily));
 
-						if(f != null) {
-							DrawFontName(e.Graphics, e.Item.ToString(), f, e.Appearance.Font, b, e.Bounds);
+						if(font != null) {
+							DrawFontName(e.Graphics, e.Item.ToString(), font, e.Appearance.Font, brush, e.Bounds);
 							e.Handled = true;
 						}
 					}
 					finally {
-						if(f != null) f.Dispose();
+						if(font != null) font.Dispose();
 						if(fontFamily != null)
 							fontFamily.Dispose();
 					}
@@ -354,9 +354,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 			base.RaiseItemClick(e);
 			// Only items that carry a command ID are forwarded to the design panel. Plain bar
 			// items just raise the base click.
-			if((e.Item is ISupportCommand)) {
-				CommandID commandID = ((ISupportCommand)e.Item).CommandID;
-				ExecuteCommand(commandID);
+			if(e.Item is ISupportCommand) {
+				ExecuteCommand(((ISupportCommand)e.Item).CommandID);
 			}
 		}
 		protected override void RestoreLayoutCore(XtraSerializer serializer, object path) {
@@ -383,8 +382,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			if(item == null) return;
 			// This strip at the bottom of the button image shows the chosen color. It is 14 by 3
 			// pixels at offset (1, 13).
-			Rectangle rect = new Rectangle(1, 13, 14, 3);
-			item.ColorPopupControlContainer.ColorRectangle = rect;
+			item.ColorPopupControlContainer.ColorRectangle = new Rectangle(1, 13, 14, 3);
 			item.ColorPopupControlContainer.ResultColor = color;
 		}
 		void ClearBarsAndItems() {
@@ -473,13 +471,13 @@ namespace DevExpress.XtraReports.UserDesigner {
 			FontNameBox.EndInit();
 			FontSizeBox.EndInit();
 		}
-		void ClearRepositoryItemComboBox(RepositoryItemComboBox ricb) {
+		void ClearRepositoryItemComboBox(RepositoryItemComboBox comboBox) {
 			// RemoveAt(0) runs until the list is empty, and Clear follows as well. Both leave the
 			// items list empty.
-			for(int i = 0; ricb.Items.Count != 0; ) {
-				ricb.Items.RemoveAt(i);
+			for(int i = 0; comboBox.Items.Count != 0; ) {
+				comboBox.Items.RemoveAt(i);
 			}
-			ricb.Items.Clear();
+			comboBox.Items.Clear();
 		}
 		#region events handling
 		#region DesignPanel

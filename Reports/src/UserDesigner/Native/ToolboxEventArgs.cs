@@ -1,8 +1,8 @@
 namespace DevExpress.XtraReports.UserDesigner.Native {
 	/// <summary>
-	/// Signature of toolbox events; the argument is named tea.
+	/// Signature of toolbox events.
 	/// </summary>
-	public delegate void ToolboxEventHandler(object sender, ToolboxEventArgs tea);
+	public delegate void ToolboxEventHandler(object sender, ToolboxEventArgs e);
 	public class ToolboxEventArgs : System.EventArgs {
 	}
 }
