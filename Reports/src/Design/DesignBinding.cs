@@ -42,9 +42,8 @@ namespace DevExpress.XtraReports.Design {
 		/// </summary>
 		public bool Equals(object dataSource, string dataMember) {
 			if(this.dataSource == null || this.dataSource.Equals(dataSource)) {
-				int d = String.Compare(dataMember, this.dataMember, true, 
-					System.Globalization.CultureInfo.InvariantCulture);
-				return (d == 0);
+				return String.Compare(dataMember, this.dataMember, true, 
+					System.Globalization.CultureInfo.InvariantCulture) == 0;
 			}
 			return false;
 		}
