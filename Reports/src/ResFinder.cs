@@ -54,15 +54,3 @@ namespace DevExpress.XtraReports.Design {
 		}
 	}
 }
-namespace DevExpress.XtraReports.Serialization {
-	/// <summary>
-	/// The report's serializer, handed to the objects that write and read their own properties.
-	/// </summary>
-	public class XRSerializer {
-	}
-	/// <summary>
-	/// A container that a component source fills with its components.
-	/// </summary>
-	public class ComponentContainer : System.ComponentModel.Container {
-	}
-}
